@@ -28,6 +28,8 @@ namespace Updater
                     Files.Add(sr.ReadLine());
                 }
 
+                sr.Close();
+
                 foreach (string s in Files)
                 {
                     FileInfo fi = new FileInfo(s);
